@@ -1,9 +1,12 @@
+extern alias standIn;
+
 using System;
-using System.Security.Cryptography;
+using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
 using System.Text;
 using System.Xml;
+using System.Xml.Linq;
 using tr.gov.tubitak.uekae.esya.api.xmlsignature.example.multiple;
 using Xunit;
 
@@ -19,7 +22,7 @@ namespace zalsaVel.Tests
         /// </summary>
         internal static void AssertSignaturesVerify(XmlDocument doc, int expectedCount)
         {
-            X509Certificate2 card = new X509Certificate2(System.IO.Path.Combine(ProgramTests.ProgramFolder, "card.cer"));
+            X509Certificate2 card = new X509Certificate2(Path.Combine(ProgramTests.ProgramFolder, "card.cer"));
             XmlNodeList signatures = doc.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl);
             Assert.Equal(expectedCount, signatures.Count);
             for (int i = 0; i < signatures.Count; i++)
@@ -36,19 +39,14 @@ namespace zalsaVel.Tests
         [Fact]
         public void CounterSignatureByTheCardVerifiesBesideTheFirstSignature()
         {
-            XmlDocument doc = new XmlDocument { PreserveWhitespace = true };
-            doc.LoadXml("<Application>\n  <Title>Örnek</Title>\n</Application>");
-            SignedXml serverSignature = new SignedXml(doc) { SigningKey = new RSACryptoServiceProvider(2048) };
-            Reference reference = new Reference("");
-            reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
-            serverSignature.AddReference(reference);
-            serverSignature.KeyInfo.AddClause(new RSAKeyValue((RSA)serverSignature.SigningKey));
-            serverSignature.ComputeSignature();
-            doc.DocumentElement.AppendChild(serverSignature.GetXml());
+            // A document signed by the web service stand-in, as the program downloads it.
+            var server = new standIn::UserAccountService.UserAccountService(XDocument.Load(Path.Combine(ProgramTests.ProgramFolder, "accounts.xml")), null);
+            byte[] document = server.GetUserAccountServiceData(new standIn::zalsaVel.ServiceReference1.LoginType { userName = "demo", passWord = "demo-password" },
+                standIn::zalsaVel.ServiceReference1.UserAccountSignProcType.PROCESS).binaryData.Value;
 
             CounterDetached counterDetached = new CounterDetached();
             counterDetached.InitSigner(CardPin);
-            counterDetached.signCounterDetached(Encoding.UTF8.GetBytes(doc.OuterXml), out byte[] signedData);
+            counterDetached.signCounterDetached(document, out byte[] signedData);
 
             XmlDocument signed = new XmlDocument { PreserveWhitespace = true };
             signed.LoadXml(Encoding.UTF8.GetString(signedData));

@@ -12,9 +12,10 @@ namespace zalsaVel.Tests
     {
         public static readonly string ProgramFolder = AppDomain.CurrentDomain.BaseDirectory;
 
-        internal static (int exitCode, string output) Run(params string[] args)
+        /// <summary>Starts a program of the test folder under Mono, its output read as UTF-8.</summary>
+        internal static Process Start(string program, params string[] args)
         {
-            ProcessStartInfo start = new ProcessStartInfo("mono", "zalsaVel.exe " + string.Join(" ", args))
+            ProcessStartInfo start = new ProcessStartInfo("mono", program + " " + string.Join(" ", args))
             {
                 WorkingDirectory = ProgramFolder,
                 UseShellExecute = false,
@@ -22,7 +23,12 @@ namespace zalsaVel.Tests
                 StandardOutputEncoding = System.Text.Encoding.UTF8
             };
             start.EnvironmentVariables["LANG"] = "C.UTF-8";
-            using (Process process = Process.Start(start))
+            return Process.Start(start);
+        }
+
+        internal static (int exitCode, string output) Run(params string[] args)
+        {
+            using (Process process = Start("zalsaVel.exe", args))
             {
                 string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
