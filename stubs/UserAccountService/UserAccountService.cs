@@ -94,11 +94,12 @@ namespace UserAccountService
         public eFaturaWebServiceResultType UserTitleValidation(LoginType login, string vknTckn, string title)
         {
             XElement account = Login(login);
+            string accountNumber = (string)account.Attribute("vknTckn"), accountTitle = (string)account.Attribute("title");
             List<string> differs = new List<string>();
-            if (vknTckn != (string)account.Attribute("vknTckn"))
-                differs.Add($"VKN/TCKN (hesapta {(string)account.Attribute("vknTckn")}, kartta {vknTckn})");
-            if (title != (string)account.Attribute("title"))
-                differs.Add($"unvan (hesapta {(string)account.Attribute("title")}, kartta {title})");
+            if (vknTckn != accountNumber)
+                differs.Add($"VKN/TCKN (hesapta {accountNumber}, kartta {vknTckn})");
+            if (title != accountTitle)
+                differs.Add($"unvan (hesapta {accountTitle}, kartta {title})");
 
             if (differs.Count == 0)
                 return new eFaturaWebServiceResultType { resultCode = 1, resultMsg = "Hesap bilgileri kartla uyumlu." };

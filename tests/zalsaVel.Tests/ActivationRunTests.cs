@@ -77,15 +77,14 @@ namespace zalsaVel.Tests
         [Fact]
         public void RefusedLoginStopsTheRunAndIsLogged()
         {
-            string log = Path.Combine(ProgramTests.ProgramFolder, "zalsaVel.log");
-            File.Delete(log);
+            File.Delete(ProgramTests.LogFile);
             using (new ServiceStandIn())
             {
                 var (exitCode, output) = ProgramTests.Run(Account, "token=wrong", Pin, "s=1");
 
                 Assert.Equal(1, exitCode);
                 Assert.Contains("Giriş başarısız", output);
-                Assert.Contains("Message : Giriş başarısız", File.ReadAllText(log));
+                Assert.Contains("Message : Giriş başarısız", File.ReadAllText(ProgramTests.LogFile));
             }
         }
 

@@ -11,6 +11,7 @@ namespace zalsaVel.Tests
     public class ProgramTests
     {
         public static readonly string ProgramFolder = AppDomain.CurrentDomain.BaseDirectory;
+        internal static readonly string LogFile = Path.Combine(ProgramFolder, "zalsaVel.log");
 
         /// <summary>Starts a program of the test folder under Mono, its output read as UTF-8.</summary>
         internal static Process Start(string program, params string[] args)
@@ -50,14 +51,13 @@ namespace zalsaVel.Tests
         [Fact]
         public void MissingParameterStopsTheRunAndIsLogged()
         {
-            string log = Path.Combine(ProgramFolder, "zalsaVel.log");
-            File.Delete(log);
+            File.Delete(LogFile);
 
             var (exitCode, output) = Run("uRef=demo", "token=t", "s=1");
 
             Assert.Equal(1, exitCode);
             Assert.Equal("pin parameter required", output.Trim());
-            Assert.Contains("Message : pin parameter required", File.ReadAllText(log));
+            Assert.Contains("Message : pin parameter required", File.ReadAllText(LogFile));
         }
     }
 }
