@@ -56,7 +56,14 @@ namespace zalsaVel
 
         internal void Start()
         {
-            GoToServiceListPage();
+            try
+            {
+                GoToServiceListPage();
+            }
+            finally
+            {
+                _activationProcess.Dispose();
+            }
         }
 
         private void GoToServiceListPage()
@@ -67,19 +74,26 @@ namespace zalsaVel
                 throw new Exception("Bu hesaba ait imzalanacak durumda bekleyen bir hizmet yok!");
 
             _activationProcess.InitSigner(_argsDict.GetValue("pin"));
-            CheckAndUpdateAccountTitle();
-
-            foreach (var item in serviceList)
+            try
             {
-                if (_serviceList.IndexOf(Convert.ToInt32(item.Key)) >= 0)
+                CheckAndUpdateAccountTitle();
+
+                foreach (var item in serviceList)
                 {
-                    Console.WriteLine($"    İmzalanıyor... ({item.Value})");
-                    _activationProcess.SignAndSendService(item);
+                    if (_serviceList.IndexOf(Convert.ToInt32(item.Key)) >= 0)
+                    {
+                        Console.WriteLine($"    İmzalanıyor... ({item.Value})");
+                        _activationProcess.SignAndSendService(item);
+                    }
+                    else
+                    {
+                        Console.WriteLine($"    Seçili hizmetler arasında değil ({item.Value})");
+                    }
                 }
-                else
-                {
-                    Console.WriteLine($"    Seçili hizmetler arasında değil ({item.Value})");
-                }
+            }
+            finally
+            {
+                _activationProcess.LogoutSigner();
             }
         }
 
