@@ -99,12 +99,12 @@ namespace zalsaVel
 
         private void CheckAndUpdateAccountTitle()
         {
-            var checkTitleRes = _activationProcess.CheckAccountTitle(out string title, out string serialNumber, out string returnMessage, out int? returnCode);
+            var checkTitleRes = _activationProcess.CheckAccountTitle(out string vknTckn, out string title, out string returnMessage, out int? returnCode);
             if (checkTitleRes != 1)
             {
                 if (!string.IsNullOrEmpty(_argsDict.GetValue("t")) && _argsDict.GetValue("t") == "1")
                 {
-                    var updateTitleRes = _activationProcess.UpdateAccountTitle(title, serialNumber, out string retMessage, null);
+                    var updateTitleRes = _activationProcess.UpdateAccountTitle(vknTckn, title, out string retMessage, null);
                     if (updateTitleRes != 1)
                         throw new Exception($"Hesap bilgileri güncellenirken hata meydana geldi! ({updateTitleRes}) {retMessage}");
                     else
