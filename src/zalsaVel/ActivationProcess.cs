@@ -32,7 +32,7 @@ namespace zalsaVel
 
 
         /// <summary>
-        /// Log durumunu dýþarýya aktarmak için event.
+        /// Log durumunu dışarıya aktarmak için event.
         /// </summary>
         public EventHandler<LogArgs> LogHandler;
 
