@@ -45,7 +45,7 @@ namespace tr.gov.tubitak.uekae.esya.api.xmlsignature.example.multiple
 
             // The existing signature is parsed from the document and the new counter-signature is
             // created on it, so the document written out below holds both.
-            XMLSignature signature = (XMLSignature.parse(doc, ctx)).createCounterSignature();
+            XMLSignature signature = XMLSignature.parse(doc, ctx).createCounterSignature();
 
             signature.addKeyInfo(cert);
 
